@@ -83,7 +83,7 @@ public static class Program
     }
 
     // The turn about the vertical axis in degrees, 0 to 360.
-    public static double Yaw(Quaternion q)
+    static double Yaw(Quaternion q)
     {
         double yaw = Math.Atan2(2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y)) * 180 / Math.PI;
         return Math.Round((yaw + 360) % 360, 2);
