@@ -273,7 +273,7 @@ public class GamePlayHandler : MonoBehaviour
 	public void OnCancelQuit()
 	{
 		QuitPanel.SetActive(false);
-
+        Time.timeScale = 1;
 	}
 
 	public void Quit()

@@ -165,6 +165,7 @@ public class GameTests
         Assert.True(Time.timeScale < 0.001f);
         Game.OnCancelQuit();
         Assert.False(Game.QuitPanel.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
         CarScript.counter = 3;
         Game.Quit();
         Assert.True(Engine.QuitRequested);
