@@ -15,7 +15,7 @@ public class LoadingScript : MonoBehaviour
     {
 		//hide banner
 		 Admob.Instance().removeBanner("defaultBanner");
-		//Chack if level will also load after some[MenuHanlder.isGamePlayLoad] 
+		//Chack if level will also load after some[MenuHanlder.IsGamePlayLoad] 
 		if (MenuHanlder.IsGamePlayLoad==true)
         {
             StartCoroutine(Handler("GamePlay"));
